@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CameraToTheTree : MonoBehaviour {
 	private GameObject tree;
-	private Tree treeScript;
+	private TreeIntro treeScript;
 	private Camera camera;
 	private float time;
 	private float time2;
@@ -17,7 +17,7 @@ public class CameraToTheTree : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		tree = GameObject.FindGameObjectWithTag ("Tree");
-		treeScript = tree.GetComponent<Tree> ();
+		treeScript = tree.GetComponent<TreeIntro> ();
 		camera = GetComponent<Camera>();
 		scale = transform.localScale;
 		scaleTemp = scale;

@@ -13,7 +13,7 @@ public class Spawner : MonoBehaviour {
 
 	GameObject enemy, ally, tree, fertilizer, human, cloud, bulldozer;
 	Player player;
-	Tree treeScript;
+	TreeIntro treeScript;
 
 	public bool enemySpawner, raindropSpawner, fertilizerSpawner, humanSpawner, cloudSpawner, bulldozerSpawner;
 	public bool leftSide;
@@ -36,7 +36,7 @@ public class Spawner : MonoBehaviour {
 	void Start () {
 		tree = GameObject.FindGameObjectWithTag("Tree");
 		
-		treeScript = tree.GetComponent<Tree>();
+		treeScript = tree.GetComponent<TreeIntro>();
 		enemy = Resources.Load("Caterpillar") as GameObject;
 		ally = Resources.Load("Ally") as GameObject;
 		fertilizer = Resources.Load("Fertilizer") as GameObject;
