@@ -19,10 +19,10 @@ public class BirdAssault : MonoBehaviour {
 	void Update () {
 
 		if (goingRight)
-			rigidbody2D.velocity = new Vector3(40,0,0);
+			rigidBody2D.velocity = new Vector3(40,0,0);
 
 		if (goingLeft)
-			rigidbody2D.velocity = new Vector3(-40,0,0);
+			rigidBody2D.velocity = new Vector3(-40,0,0);
 	
 	}
 
