@@ -45,7 +45,7 @@ public class BulldozerIntro : MonoBehaviour {
 	void OnMouseOver()
 	{
 		if (Input.GetMouseButtonDown(0)) {
-			if (ui.wrench) {
+			if (ui.wrench && !dead) {
 				ui.wrench = false;
 				Dead();
 		}

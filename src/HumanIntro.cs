@@ -57,7 +57,7 @@ public class HumanIntro : MonoBehaviour {
 	void OnMouseOver()
 	{
 		if (Input.GetMouseButtonDown(0)) {
-			if (ui.bird) {
+			if (ui.bird && forward) {
 				ui.bird = false;
 				Dead();
 			}
