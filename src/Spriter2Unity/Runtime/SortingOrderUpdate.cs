@@ -31,7 +31,8 @@ namespace Spriter2Unity.Runtime
         private void Update()
         {
             //update sorting order dynamically
-            cachedRenderer.sortingOrder = (int)SortingOrder;
+            if (cachedRenderer)
+                cachedRenderer.sortingOrder = (int)SortingOrder;
         }
     }
 }
