@@ -20,7 +20,7 @@ public class SprayEffect : MonoBehaviour {
 	void Update () {
 			if (color.a <= 0)
 				Destroy (gameObject);
-			rotation.z -= 0.1f;
+			rotation *= Quaternion.Euler (0, 0, -11.4f);
 				transform.localRotation = rotation;
 
 				spriteRenderer.color = color;

@@ -45,6 +45,23 @@ namespace UnityEngine
 		public float x, y, z, w;
 
 		public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
+
+		// Degrees, applied about z, then x, then y.
+		public static Quaternion Euler (float x, float y, float z) { return Axis (0, 1, 0, y) * Axis (1, 0, 0, x) * Axis (0, 0, 1, z); }
+
+		static Quaternion Axis (float ax, float ay, float az, float degrees) {
+			float half = degrees * (float) Math.PI / 360, sin = (float) Math.Sin (half);
+			return new Quaternion { x = ax * sin, y = ay * sin, z = az * sin, w = (float) Math.Cos (half) };
+		}
+
+		public static Quaternion operator * (Quaternion a, Quaternion b) {
+			return new Quaternion {
+				x = a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+				y = a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
+				z = a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
+				w = a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z
+			};
+		}
 	}
 
 	public struct Color {
