@@ -20,7 +20,7 @@ public class SprayEffect : MonoBehaviour {
 	void Update () {
 			if (color.a <= 0)
 				Destroy (gameObject);
-			rotation *= Quaternion.Euler (0, 0, -11.4f);
+			rotation *= Quaternion.AngleAxis (-11.4f, Vector3.forward);
 				transform.localRotation = rotation;
 
 				spriteRenderer.color = color;

@@ -46,12 +46,10 @@ namespace UnityEngine
 
 		public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
 
-		// Degrees, applied about z, then x, then y.
-		public static Quaternion Euler (float x, float y, float z) { return Axis (0, 1, 0, y) * Axis (1, 0, 0, x) * Axis (0, 0, 1, z); }
-
-		static Quaternion Axis (float ax, float ay, float az, float degrees) {
+		public static Quaternion AngleAxis (float degrees, Vector3 axis) {
 			float half = degrees * (float) Math.PI / 360, sin = (float) Math.Sin (half);
-			return new Quaternion { x = ax * sin, y = ay * sin, z = az * sin, w = (float) Math.Cos (half) };
+			Vector3 unit = axis.normalized;
+			return new Quaternion { x = unit.x * sin, y = unit.y * sin, z = unit.z * sin, w = (float) Math.Cos (half) };
 		}
 
 		public static Quaternion operator * (Quaternion a, Quaternion b) {
