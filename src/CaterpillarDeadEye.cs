@@ -13,8 +13,8 @@ public class CaterpillarDeadEye : MonoBehaviour {
 	}
 
 	public void Active(){
-		foreach (Transform crow in transform) {
-			crow.gameObject.SetActive (true);
+		foreach (Transform child in transform) {
+			child.gameObject.SetActive (true);
 		}
 	}
 }

@@ -48,9 +48,9 @@ public class Fertilizer : MonoBehaviour {
 			wait = true;
 			ui.spade = false;
 			if (phase == 0)
-						foreach (Transform crow in transform) {
-								if (crow.gameObject.name != "LightEffect")
-										crow.gameObject.SetActive (true);
+						foreach (Transform child in transform) {
+								if (child.gameObject.name != "LightEffect")
+										child.gameObject.SetActive (true);
 						}
 			phase ++;
 			animator.SetInteger ("AnimState", phase);
@@ -81,12 +81,12 @@ public class Fertilizer : MonoBehaviour {
 
  IEnumerator Glowing(){
 		animator.SetInteger ("AnimState", phase + 1);
-		foreach (Transform crow in transform) {
-			if (crow.gameObject.name == "LightEffect")
-				crow.gameObject.SetActive (true);
+		foreach (Transform child in transform) {
+			if (child.gameObject.name == "LightEffect")
+				child.gameObject.SetActive (true);
 			
-			if(crow.gameObject.name == "Spade")
-				crow.gameObject.SetActive (false);
+			if(child.gameObject.name == "Spade")
+				child.gameObject.SetActive (false);
 		}
 		yield return new WaitForSeconds(10f);
 

@@ -67,12 +67,12 @@ public class FertilizerIntro : MonoBehaviour {
 
 	IEnumerator Glowing() {
 		animator.SetInteger("AnimState",phase+1);
-		foreach (Transform crow in transform) {
-			if (crow.gameObject.name == "LightEffect") {
-				crow.gameObject.SetActive(true);
+		foreach (Transform child in transform) {
+			if (child.gameObject.name == "LightEffect") {
+				child.gameObject.SetActive(true);
 			}
-			if (crow.gameObject.name == "Spade") {
-				crow.gameObject.SetActive(false);
+			if (child.gameObject.name == "Spade") {
+				child.gameObject.SetActive(false);
 			}
 		}
 		yield return new WaitForSeconds(10);

@@ -7,8 +7,8 @@ public class IntroMaster : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		foreach (GameObject crow in steps) {
-			crow.SetActive(false);
+		foreach (GameObject stepObject in steps) {
+			stepObject.SetActive(false);
 		}
 		steps[step].SetActive(true);
 	}

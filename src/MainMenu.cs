@@ -21,22 +21,22 @@ public class MainMenu : MonoBehaviour
 
 	public void GoToMenu()
 	{
-		foreach( GameObject crow in menu)
-			crow.SetActive(true);
-		foreach( GameObject crow in credit)
-			crow.SetActive(false);
-		foreach( GameObject crow in play)
-			crow.SetActive(false);
+		foreach( GameObject item in menu)
+			item.SetActive(true);
+		foreach( GameObject item in credit)
+			item.SetActive(false);
+		foreach( GameObject item in play)
+			item.SetActive(false);
 	}
 
 	public void Credit()
 	{
-		foreach( GameObject crow in menu)
-			crow.SetActive(false);
-		foreach( GameObject crow in credit)
-			crow.SetActive(true);
-		foreach( GameObject crow in play)
-			crow.SetActive(false);
+		foreach( GameObject item in menu)
+			item.SetActive(false);
+		foreach( GameObject item in credit)
+			item.SetActive(true);
+		foreach( GameObject item in play)
+			item.SetActive(false);
 	}
 	
 	public void PressPlay()
