@@ -78,7 +78,7 @@ public class Spawner : MonoBehaviour {
 				newEnemy.transform.localScale = new Vector3(-0.2f,0.2f,0.2f);
 			
 		} else if (raindropSpawner) {
-			GameObject newKiller = Instantiate (ally, transform.position, Quaternion.identity) as GameObject;
+			Instantiate (ally, transform.position, Quaternion.identity);
 		} else if (fertilizerSpawner) {
 			Fertilizer checkFertilizer = GetComponentInChildren<Fertilizer>();
 			// At most one fertilizer stays parented under this spawner at a time.
@@ -91,7 +91,7 @@ public class Spawner : MonoBehaviour {
 			if(leftSide == true)
 				newHuman.transform.localScale = new Vector3(-transform.localScale.x, transform.localScale.y, transform.localScale.z);
 		} else if (bulldozerSpawner) {
-			GameObject newBulldozer = Instantiate (bulldozer, transform.position, Quaternion.identity) as GameObject;
+			Instantiate (bulldozer, transform.position, Quaternion.identity);
 		}
 	}
 
