@@ -8,7 +8,7 @@ using Xunit;
 
 public class MainMenuJobs : GameTest {
 	[Fact]
-	public void J1_PlayShowsLoadingWhoseClipLoadsTheGame () {
+	public void PlayShowsLoadingWhoseClipLoadsTheGame () {
 		Load (0, "click PlayButton");
 		Assert.True (Shown ("Loading"));
 		Load (0, "click Play", "wait 0.9");
@@ -18,7 +18,7 @@ public class MainMenuJobs : GameTest {
 	}
 
 	[Fact]
-	public void J2_CreditHidesTheMenuAndBackOrCloseBringsItBack () {
+	public void CreditHidesTheMenuAndBackOrCloseBringsItBack () {
 		Load (0, "click Credit");
 		Assert.True (Shown ("Credits"));
 		Assert.False (Shown ("Play") || Shown ("Yes"));
@@ -31,7 +31,7 @@ public class MainMenuJobs : GameTest {
 	}
 
 	[Fact]
-	public void J3_YesLoadsTheTutorialAndNoGoesOnToTheGame () {
+	public void YesLoadsTheTutorialAndNoGoesOnToTheGame () {
 		Load (0, "click Yes");
 		Assert.Equal (1, Application.loadedLevel);
 		Load (0, "click No", "wait 1.1");
@@ -39,13 +39,13 @@ public class MainMenuJobs : GameTest {
 	}
 
 	[Fact]
-	public void J4_EscapeQuits () {
+	public void EscapeQuits () {
 		Load (0, "key escape");
 		Assert.True (Application.quitting);
 	}
 
 	[Fact]
-	public void J5_MainMenuButtonLoadsTheMenuWhichStartsTimeAgain () {
+	public void MainMenuButtonLoadsTheMenuWhichStartsTimeAgain () {
 		Load (2, "send Player GameOver", "click MainMenuButton");
 		Assert.Equal (0, Application.loadedLevel);
 		Assert.Equal (0, Time.timeScale);
@@ -56,7 +56,7 @@ public class MainMenuJobs : GameTest {
 
 public class ToolJobs : GameTest {
 	[Fact]
-	public void J6_EachToolPlaysTheClickClearsTheOthersAndLightsItsHighlight () {
+	public void EachToolPlaysTheClickClearsTheOthersAndLightsItsHighlight () {
 		Load (2);
 		UI ui = Get<UI> ("UI");
 		string[] tools = { "Bucket", "Spade", "Propeller", "Pesticide", "Bird", "Wrench" };
@@ -72,7 +72,7 @@ public class ToolJobs : GameTest {
 	}
 
 	[Fact]
-	public void J7_PanelsSlideEightyAndBack () {
+	public void PanelsSlideEightyAndBack () {
 		Load (2, "send UI ShowHideNutritionTools", "send UI ShowHideForceTools");
 		Transform nutrition = GameObject.Find ("Nutrition Tools").transform, force = GameObject.Find ("Force Tools").transform;
 		Assert.Equal (120, nutrition.localPosition.x);
@@ -85,7 +85,7 @@ public class ToolJobs : GameTest {
 
 public class TutorialJobs : GameTest {
 	[Fact]
-	public void J8_StepsComeOneAtATimeAndTheLastLoadsTheGame () {
+	public void StepsComeOneAtATimeAndTheLastLoadsTheGame () {
 		Load (1, "wait 0.1");
 		string[] steps = { "Raindrop", "Fertilizer", "Human", "Bulldozer", "Grow" };
 		for (int i = 0; i < 5; i++) {
@@ -97,7 +97,7 @@ public class TutorialJobs : GameTest {
 	}
 
 	[Fact]
-	public void J9_ToolButtonsSetTheToolAndGrowGrowsTheTree () {
+	public void ToolButtonsSetTheToolAndGrowGrowsTheTree () {
 		Load (1, "click SpadeButton");
 		Assert.True (Get<UI> ("UI").spade);
 		Run ("send MainCamera ChangeScene", "send MainCamera ChangeScene", "send MainCamera ChangeScene", "send MainCamera ChangeScene", "click Grow");
@@ -108,7 +108,7 @@ public class TutorialJobs : GameTest {
 	}
 
 	[Fact]
-	public void J10_RaindropTakesOnlyTheBucket () {
+	public void RaindropTakesOnlyTheBucket () {
 		Load (1, "click Raindrop", "wait 0.5");
 		Player player = Get<Player> ("Player");
 		AudioSource audio = Get<AudioSource> ("Raindrop");
@@ -123,7 +123,7 @@ public class TutorialJobs : GameTest {
 	}
 
 	[Fact]
-	public void J11_FertilizerTakesThreeSpadeClicksThenGlowsAndFillsTheMeter () {
+	public void FertilizerTakesThreeSpadeClicksThenGlowsAndFillsTheMeter () {
 		Load (1, "send MainCamera ChangeScene", "click SpadeButton", "click Fertilizer");
 		FertilizerIntro fertilizer = Get<FertilizerIntro> ("Fertilizer");
 		Assert.True (Shown ("Spade"));
@@ -142,7 +142,7 @@ public class TutorialJobs : GameTest {
 	}
 
 	[Fact]
-	public void J12_HumanTakesTheBirdThenTheCrowsAttackAndHeRuns () {
+	public void HumanTakesTheBirdThenTheCrowsAttackAndHeRuns () {
 		Load (1, "send MainCamera ChangeScene", "send MainCamera ChangeScene", "click BirdButton", "click Human");
 		Assert.Equal ("10", Get<Text> ("Score").text);
 		Assert.True (Shown ("Crow"));
@@ -153,7 +153,7 @@ public class TutorialJobs : GameTest {
 	}
 
 	[Fact]
-	public void J13_BulldozerTakesTheWrenchThenExplodesWithItsSmoke () {
+	public void BulldozerTakesTheWrenchThenExplodesWithItsSmoke () {
 		Load (1, "send MainCamera ChangeScene", "send MainCamera ChangeScene", "send MainCamera ChangeScene", "click WrenchButton", "click Bulldozer");
 		GameObject bulldozer = GameObject.Find ("Bulldozer");
 		Assert.Equal ("20", Get<Text> ("Score").text);
@@ -167,7 +167,7 @@ public class TutorialJobs : GameTest {
 	}
 
 	[Fact]
-	public void J14_TreeGrowsUntilItsClipStopsAndTheCameraZoomsOut () {
+	public void TreeGrowsUntilItsClipStopsAndTheCameraZoomsOut () {
 		Load (1, "send Tree ChangeState");
 		TreeIntro tree = Get<TreeIntro> ("Tree");
 		Assert.True (tree.growing);
@@ -180,7 +180,7 @@ public class TutorialJobs : GameTest {
 
 public class GameJobs : GameTest {
 	[Fact]
-	public void J15_SpawnersSpawnOnTheirTimersAndTheEnemySpawnerPatrols () {
+	public void SpawnersSpawnOnTheirTimersAndTheEnemySpawnerPatrols () {
 		Load (2);
 		Transform patrol = GameObject.Find ("EnemySpawner").transform;
 		float min = 0, max = 0;
@@ -197,7 +197,7 @@ public class GameJobs : GameTest {
 	}
 
 	[Fact]
-	public void J16_WrenchedBulldozerSendsItsPointToScoreAndExplodes () {
+	public void WrenchedBulldozerSendsItsPointToScoreAndExplodes () {
 		Load (2, "send BulldozerSpawner Spawn", "wait 1");
 		GameObject bulldozer = GameObject.Find ("Bulldozer(Clone)");
 		Assert.Equal (48, bulldozer.transform.position.x, 0.1);
@@ -214,7 +214,7 @@ public class GameJobs : GameTest {
 	}
 
 	[Fact]
-	public void J17_BirdedHumanSendsHisPointThenRunsHomeAndIsGone () {
+	public void BirdedHumanSendsHisPointThenRunsHomeAndIsGone () {
 		Load (2, "send HumanSpawner Spawn", "wait 1", "send UI ActivatedBird", "click Human(Clone)");
 		GameObject human = GameObject.Find ("Human(Clone)");
 		Assert.True (Shown ("HumanPoint(Clone)"));
@@ -227,7 +227,7 @@ public class GameJobs : GameTest {
 	}
 
 	[Fact]
-	public void J18_SpadedFertilizerGlowsAndItsGrowPointFillsTheMeter () {
+	public void SpadedFertilizerGlowsAndItsGrowPointFillsTheMeter () {
 		Load (2, "send FertilizerSpawner Spawn", "send UI ActivatedSpade", "click Fertilizer(Clone)", "send UI ActivatedSpade", "click Fertilizer(Clone)");
 		Fertilizer fertilizer = Get<Fertilizer> ("Fertilizer(Clone)");
 		Assert.Equal (1, fertilizer.phase);
@@ -242,7 +242,7 @@ public class GameJobs : GameTest {
 	}
 
 	[Fact]
-	public void J19_CloudFromPhaseSevenMovesToTheSunAndThePropellerSendsItBack () {
+	public void CloudFromPhaseSevenMovesToTheSunAndThePropellerSendsItBack () {
 		Load (2, "send Player AddMeter 100", "send Player AddMeter 100", "send Player AddMeter 100", "send Player AddMeter 100", "send Player AddMeter 100", "send Player AddMeter 100");
 		Cloud cloud = Get<Cloud> ("Cloud");
 		Run ("wait 1");
@@ -255,7 +255,7 @@ public class GameJobs : GameTest {
 	}
 
 	[Fact]
-	public void J20_FullMeterMovesThePhaseAndGameOverStopsTime () {
+	public void FullMeterMovesThePhaseAndGameOverStopsTime () {
 		Load (2, "send Player AddMeter 99");
 		Player player = Get<Player> ("Player");
 		Assert.Equal (1, player.phase);
@@ -269,7 +269,7 @@ public class GameJobs : GameTest {
 	}
 
 	[Fact]
-	public void J21_FloatingPointAddsItsValueOnlyOnArrival () {
+	public void FloatingPointAddsItsValueOnlyOnArrival () {
 		Load (2, "send UI ActivatedPropeller", "click Cloud", "wait 0.1");
 		Player player = Get<Player> ("Player");
 		GameObject point = GameObject.Find ("GrowPoint(Clone)");
@@ -281,7 +281,7 @@ public class GameJobs : GameTest {
 	}
 
 	[Fact]
-	public void J22_EffectsGrowFadeTurnFlapAndShow () {
+	public void EffectsGrowFadeTurnFlapAndShow () {
 		Load (2, "wait 0.5");
 		SprayEffect spray = Get<SprayEffect> ("Spray");
 		Assert.True (spray.dissapear);
@@ -309,7 +309,7 @@ public class GameJobs : GameTest {
 	}
 
 	[Fact]
-	public void J23_SortingOrderIsCopiedAndSpriterMaterialReachesEveryRenderer () {
+	public void SortingOrderIsCopiedAndSpriterMaterialReachesEveryRenderer () {
 		Load (2);
 		GameObject bare = new GameObject ("Bare", typeof (SortingOrderUpdate));
 		Run ("wait 0.1");
@@ -324,7 +324,7 @@ public class GameJobs : GameTest {
 	}
 
 	[Fact]
-	public void J24_AnimationTestSendsSpeedAndFiresTheNamedTrigger () {
+	public void AnimationTestSendsSpeedAndFiresTheNamedTrigger () {
 		Load (2, "wait 0.1", "send AnimTest SetTrigger Jump");
 		Assert.Equal (1.5f, State ("AnimTest", "Speed"));
 		Assert.Equal (true, State ("AnimTest", "Jump"));
