@@ -47,9 +47,9 @@ namespace UnityEngine
 		public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
 
 		public static Quaternion AngleAxis (float degrees, Vector3 axis) {
-			float half = degrees * (float) Math.PI / 360, sin = (float) Math.Sin (half);
+			float half = degrees * (float)Math.PI / 360, sin = (float)Math.Sin (half);
 			Vector3 unit = axis.normalized;
-			return new Quaternion { x = unit.x * sin, y = unit.y * sin, z = unit.z * sin, w = (float) Math.Cos (half) };
+			return new Quaternion { x = unit.x * sin, y = unit.y * sin, z = unit.z * sin, w = (float)Math.Cos (half) };
 		}
 
 		public static Quaternion operator * (Quaternion a, Quaternion b) {
